@@ -53,7 +53,8 @@ public class RailsSystemLives : MonoBehaviour
 
     IEnumerator CheckLivesRoutine()
     {
-        yield return CoroutineUtilities.WaitForRealTime(0.2f);
+        yield return CoroutineUtil.WaitForRealSeconds(0.2f);
+        CheckLives();
     }
 
     /// <summary>

@@ -54,7 +54,8 @@ public class RailsSystemShields : MonoBehaviour
 
     IEnumerator CheckShieldsRoutine()
     {
-        yield return CoroutineUtilities.WaitForRealTime(0.2f);
+        yield return CoroutineUtil.WaitForRealSeconds(0.2f);
+        CheckShields();
     }
 
     /// <summary>
