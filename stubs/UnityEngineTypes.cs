@@ -133,9 +133,9 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    public enum TextAlignment { Left, Center, Right }
+    public enum TextAlignment { Left, Right }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft, MiddleRight }
 
     public class TextMesh : Component
     {
@@ -160,7 +160,7 @@ namespace UnityEngine
         public static int StringToHash(string name) { return name.GetHashCode(); }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Impulse }
 
     /// <summary>No physics is simulated: impulses add to the velocities, with a mass of 1.</summary>
     public class Rigidbody : Component
