@@ -162,17 +162,16 @@ namespace UnityEngine
 
     public enum ForceMode { Impulse }
 
-    /// <summary>No physics is simulated: impulses add to the velocities, with a mass of 1.</summary>
+    /// <summary>No physics is simulated: an impulse adds to the velocity, with a mass of 1; a torque turns nothing.</summary>
     public class Rigidbody : Component
     {
         public bool isKinematic;
 
         public Vector3 velocity { get; private set; }
-        public Vector3 angularVelocity { get; private set; }
 
         public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
 
-        public void AddRelativeTorque(float x, float y, float z, ForceMode mode) { angularVelocity += new Vector3(x, y, z); }
+        public void AddRelativeTorque(float x, float y, float z, ForceMode mode) { }
     }
 
     /// <summary>There is no sound device: it keeps the clips played, in order.</summary>
