@@ -60,7 +60,8 @@ public class AnimationMagazineGeneral : MonoBehaviour
     private bool isSpecial;
     /// <summary>
     /// These counters are fields shared by every method and coroutine. A coroutine that yields
-    /// inside a loop resumes with whatever value other code left in them.
+    /// inside a loop resumes with whatever value other code left in them, so the shell insertion
+    /// loop of ReloadShotgunManual keeps its own i.
     /// </summary>
     private int i, j, clipSize, clips, ammoTemp, lastBulletToSpend, bulletReadyTemp;
     private int bulletsRemaining, bulletsRemainingTemp, bulletReady, maxWeaponAmmo;
@@ -164,10 +165,9 @@ public class AnimationMagazineGeneral : MonoBehaviour
         switch (magazineFormat)
         {
             case MagazineFormat.Cylinder:
-                // This is integer division, so the step is truncated. Six rounds give 60 degrees,
-                // while seven give 51, and the turns then add up to 357 rather than 360. clipSize
-                // must be nonzero.
-                partitionAngle = (360/clipSize);
+                // Six rounds give 60 degrees and seven give about 51.4, so the turns add up to 360.
+                // clipSize must be nonzero.
+                partitionAngle = (360f/clipSize);
                 break;
             case MagazineFormat.ShotgunManual:
                 StartCoroutine(FirstShotgunManualLoad());
@@ -175,7 +175,7 @@ public class AnimationMagazineGeneral : MonoBehaviour
             case MagazineFormat.Custom:
                 if (rotateModel)
                 {
-                    partitionAngle = (360 / clipSize);
+                    partitionAngle = (360f / clipSize);
                     firstPartitionAngle = partitionAngle;
 
                     switch (rotateDirection)
@@ -456,7 +456,7 @@ public class AnimationMagazineGeneral : MonoBehaviour
 
         magazineListTemp = magazineList.Count - 1;
 
-            for (i = 0; i < magazineList.Count; i++)
+            for (int i = 0; i < magazineList.Count; i++)
             {
                 positionIndex = (magazineListTemp) - i;
                 magazineList[i].ShotgunBulletMoveForward(positionIndex);
@@ -953,13 +953,18 @@ public class AnimationMagazineGeneral : MonoBehaviour
                     bulletsInUseSG[i].SetMeshRenderer(false);
                 }
 
-                // The list is rebuilt to hold only the loaded shells. Count minus bulletsRemaining
-                // then starts at index 0, which is where SpendShot fires first.
+                // The list is rebuilt to hold every shell, and the loaded ones are the top indices.
+                // Count minus bulletsRemaining is then the lowest of them, which is where
+                // SpendShot fires first.
                 bulletsInUseSG.Clear();
 
-                for (i = 0; i < bulletsRemainingTemp; i++)
+                for (i = 0; i < clipSize; i++)
                 {
                     bulletsInUseSG.Add(bullets[i].GetComponent<ShellGeneral>());
+                }
+
+                for (i = (clipSize - 1); i >= (clipSize - bulletsRemainingTemp); i--)
+                {
                     bulletsInUseSG[i].Reset(0);
                 }
                 break;
@@ -1007,7 +1012,7 @@ public class AnimationMagazineGeneral : MonoBehaviour
                     {
                         ModelToRotate.transform.localRotation = Quaternion.AngleAxis(0, vector3CustomDirection);
 
-                        partitionAngle = (360 / clipSize);
+                        partitionAngle = (360f / clipSize);
                         firstPartitionAngle = partitionAngle;
 
                         actualAngle = 0;
@@ -1294,7 +1299,7 @@ public class AnimationMagazineGeneral : MonoBehaviour
                             bulletsInUseSG[i].SetMeshRenderer(false);
                         }
 
-                for (i = (clipSize - 1); i >= (bulletsRemaining - newAmmo); i--)
+                for (i = (clipSize - 1); i >= (clipSize - newAmmo); i--)
                 {
                     bulletsInUseSG[i].SetMeshRenderer(true);
                     bulletsInUseSG[i].SetShellToEjectionPosition();

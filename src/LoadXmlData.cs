@@ -69,6 +69,7 @@ public class LoadXmlData : MonoBehaviour {
 		else
 		{
 			Destroy(this);
+			return;
 		}
 
 		DontDestroyOnLoad(gameObject);
@@ -126,6 +127,8 @@ public class LoadXmlData : MonoBehaviour {
 		else
 		{
 			languageIndex = 0;
+			useArabicFix = false;
+			rightAlignment = false;
 		}
 		
 		// Parsing runs before any table is cleared, so a malformed resource throws XmlException
@@ -727,6 +730,10 @@ public class LoadXmlData : MonoBehaviour {
 
 			foreach (XmlNode _lang_node in _childNodes) {
 				
+				if (useArabicFix) {
+					_lang_node.InnerText = ArabicFixer.Fix (_lang_node.InnerText, false, false);
+				}
+
 				switch (_lang_node.Name) {
 
 				case "title":

@@ -193,10 +193,12 @@ public class MagazineTests : EngineTest
         Assert.Equal("10", reserve.text);
     }
 
-    [Fact]
-    public void AReloadRefillsTheClipFromTheReserveUntilItIsEmpty()
+    [Theory]
+    [InlineData(Format.Magazine, "111000")]
+    [InlineData(Format.Shotgun, "000111")]
+    public void AReloadRefillsTheClipFromTheReserveUntilItIsEmpty(Format format, string partial)
     {
-        Build(Format.Magazine, 6, 4, reloadTime: 4);
+        Build(format, 6, 4, reloadTime: 4);
         Fire(2);
 
         magazine.Reload();
@@ -211,7 +213,11 @@ public class MagazineTests : EngineTest
 
         Fire(5);
         ReloadWithTheClipsEvents();
-        Assert.Equal("111000", Shown());
+        Assert.Equal(partial, Shown());
+        magazine.SetActiveBullets(false);
+        magazine.SetActiveBullets(true);
+        Frames(1);
+        Assert.Equal(partial, Shown());
         Assert.Equal("3", count.text);
         Assert.Equal("0", reserve.text);
         Assert.True(Get<bool>(ShotController.instance, "blockReload"));
@@ -339,5 +345,14 @@ public class MagazineTests : EngineTest
 
         magazine.HideBullets();
         Assert.Equal("000000", Shown());
+    }
+
+    [Fact]
+    public void AMagazineShowsTheOverriddenCountWhenItHoldsFewer()
+    {
+        Build(Format.Magazine, 6, 10);
+        Fire(2);
+        magazine.OverrideActiveBullets(5);
+        Assert.Equal("011111", Shown());
     }
 }

@@ -42,7 +42,8 @@ public class TextsTests : EngineTest
         // "الفصل 1", the digit kept on the left; "لا" as the lam-alef ligature.
         Assert.Equal("1 \uFEDE\uFEBC\uFED4\uFEDF\uFE8D", data.levelsMenu[0][XmlStrings.titleChapter1]);
         Assert.Equal("\uFEFB", data.settings[0][XmlStrings.buttonNo]);
-        Assert.Equal("تسجيل الدخول", data.intro[0]["login"]);
+        // "تسجيل الدخول", the intro shaped as every other table.
+        Assert.Equal("\uFEDD\uFEEE\uFEA7\uFEAA\uFEDF\uFE8D \uFEDE\uFEF4\uFEA0\uFEB4\uFE97", data.intro[0]["login"]);
 
         PlayerPrefs.SetInt("CFG_Language", 0);
         data.CheckLanguage();
