@@ -60,8 +60,7 @@ public class AnimationMagazineGeneral : MonoBehaviour
     private bool isSpecial;
     /// <summary>
     /// These counters are fields shared by every method and coroutine. A coroutine that yields
-    /// inside a loop resumes with whatever value other code left in them, so the shell insertion
-    /// loop of ReloadShotgunManual keeps its own i.
+    /// inside a loop resumes with whatever value other code left in them.
     /// </summary>
     private int i, j, clipSize, clips, ammoTemp, lastBulletToSpend, bulletReadyTemp;
     private int bulletsRemaining, bulletsRemainingTemp, bulletReady, maxWeaponAmmo;
