@@ -13,7 +13,7 @@ public class MenuInstantiateWeapons : MonoBehaviour
     {
         if (!WeaponPrefabTemp)
         {
-            WeaponPrefabTemp = (GameObject)Instantiate(WeaponPrefab, gameObject.transform);
+            WeaponPrefabTemp = Instantiate(WeaponPrefab, gameObject.transform);
             // Copying the prefab name keeps the "(Clone)" suffix off the instance.
             WeaponPrefabTemp.name = WeaponPrefab.name;
             WeaponPrefabTemp.transform.localPosition = Vector3.zero;
